@@ -70,9 +70,7 @@ public class Bird : MonoBehaviour
     #region Score function
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        // Scoring does not check isGameOver, so entering a trigger after a crash still adds a
-        // point.
-        if (collision.gameObject.CompareTag("ScoreEnter"))
+        if (!gameController.isGameOver && collision.gameObject.CompareTag("ScoreEnter"))
         {
             gameController.score++;
             AudioSource.PlayClipAtPoint(getScoreAC, transform.position);
