@@ -53,7 +53,7 @@ public class Bird : MonoBehaviour
     {
         // Only the first qualifying hit ends the game and plays the sound; later contacts are
         // ignored.
-        if (!gameController.GetComponent<GameController>().isGameOver)
+        if (!gameController.isGameOver)
         {
             if (collision.gameObject.CompareTag("Land") || collision.gameObject.CompareTag("Obstacle"))
             {
